@@ -1,6 +1,7 @@
 using BookStoreApp.Models;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 
 namespace BookStoreApp.Data
@@ -8,8 +9,8 @@ namespace BookStoreApp.Data
     public class MockAuthorRepository : IAuthorRepository
     {
         /// <summary>
-        /// Lives as long as the singleton and resets on restart. The DOB strings are parsed with
-        /// the current culture, and "11/16/1990" parses only where month comes first.
+        /// Lives as long as the singleton and resets on restart. The DOB strings are month first and
+        /// are parsed with the invariant culture, whatever the server's culture.
         /// </summary>
         private List<Author> list = new()
         {
@@ -19,7 +20,7 @@ namespace BookStoreApp.Data
                 FirstName = "Alice",
                 LastName = "Carter",
                 Email = "alice@bookstore.example",
-                DOB = Convert.ToDateTime("08/08/1968")
+                DOB = Convert.ToDateTime("08/08/1968", CultureInfo.InvariantCulture)
             },
             new Author()
             {
@@ -27,7 +28,7 @@ namespace BookStoreApp.Data
                 FirstName = "Ben",
                 LastName = "Hollis",
                 Email = "ben@bookstore.example",
-                DOB = Convert.ToDateTime("12/10/1976")
+                DOB = Convert.ToDateTime("12/10/1976", CultureInfo.InvariantCulture)
             },
             new Author()
             {
@@ -35,7 +36,7 @@ namespace BookStoreApp.Data
                 FirstName = "Clara",
                 LastName = "Moreno",
                 Email = "clara@bookstore.example",
-                DOB = Convert.ToDateTime("11/16/1990")
+                DOB = Convert.ToDateTime("11/16/1990", CultureInfo.InvariantCulture)
             },
             new Author()
             {
@@ -43,7 +44,7 @@ namespace BookStoreApp.Data
                 FirstName = "Daniel",
                 LastName = "Price",
                 Email = "daniel@bookstore.example",
-                DOB = Convert.ToDateTime("11/28/1995")
+                DOB = Convert.ToDateTime("11/28/1995", CultureInfo.InvariantCulture)
             }
         };
         public Author AddAuthor(Author author)

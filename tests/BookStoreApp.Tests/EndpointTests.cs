@@ -5,6 +5,7 @@ using Microsoft.Extensions.DependencyInjection;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Globalization;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
@@ -53,6 +54,12 @@ namespace BookStoreApp.Tests
                 Assert.Equal("Moreno", authors[2].LastName);
                 Assert.Equal(new DateTime(1990, 11, 16), authors[2].DOB);
             }
+
+            CultureInfo.CurrentCulture = new CultureInfo("en-GB");
+            using var dayFirst = new WebApplicationFactory<Program>();
+            dayFirst.Server.PreserveExecutionContext = true;
+            var served = await dayFirst.CreateClient().GetFromJsonAsync<List<Author>>("api/Author");
+            Assert.Equal(new DateTime(1976, 12, 10), served[1].DOB);
         }
 
         [Fact]
